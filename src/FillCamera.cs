@@ -8,6 +8,6 @@ public class FillCamera : MonoBehaviour {
     public static Camera cam;
 
     void Awake() {
-        GetComponent<Camera>();
+        cam = GetComponent<Camera>();
     }
 }

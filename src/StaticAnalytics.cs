@@ -123,8 +123,8 @@ public static class StaticAnalytics
         {
             InitializeVars();
             StaticAnalytics_DDNA.Initialize();
-            ReturnedApplication();
 		    initialized = true;
+            ReturnedApplication();
         }
 	}
 

@@ -64,10 +64,8 @@ public class StoreProduct_Free : StoreProduct
 	            });
 			}
 
-			// Refresh comes before Confirm, so the button and check reflect purchasesThisReset as
-			// it was before this claim.
-			Refresh();
 			Confirm();
+			Refresh();
 		}
 	}
 

@@ -106,21 +106,57 @@ namespace Hedron
     static EventSystem eventSystem;
     public static bool showing;
     static int page;
+    static GUIStyle hidden = new GUIStyle( "none" );
 
     public static void Initiate()
     {
+      sections = new List<DebugSection> { new DebugMenu_Data( ) };
+      currentSection = -1;
+      open = 0;
+      showing = debugActive.content;
     }
 
+    /// <summary>
+    /// Five taps on the hidden corner show or hide the menu.
+    /// </summary>
     public static void TickOpen( )
     {
+      open++;
+      if ( open < 5 ) return;
+
+      open = 0;
+      showing = !showing;
+      debugActive.SetValue( showing );
     }
 
     public void Update()
     {
+      for ( int i = 0; i < sections.Count; i++ ) sections[ i ].Update( Time.deltaTime, i == currentSection );
     }
 
+    /// <summary>
+    /// The hidden corner is the top left square; while showing, the section tabs fill the rest of
+    /// that row and the current section is drawn under it.
+    /// </summary>
     private void OnGUI( )
     {
+      float corner = Screen.width * .1f;
+      if ( GUI.Button( new Rect( 0f, 0f, corner, corner ), string.Empty, hidden ) ) TickOpen( );
+      if ( !showing ) return;
+
+      float x = corner;
+      float y = 0f;
+      for ( int i = 0; i < sections.Count; i++ )
+      {
+        if ( DebugSection.Button( ref x, ref y, ( Screen.width - corner ) / sections.Count, corner, sections[ i ].title ) )
+        {
+          if ( currentSection >= 0 ) sections[ currentSection ].Exit( );
+          currentSection = i;
+          sections[ i ].Enter( );
+        }
+      }
+
+      if ( currentSection >= 0 ) sections[ currentSection ].Draw( y );
     }
   }
 }

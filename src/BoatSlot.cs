@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class BoatSlot : MonoBehaviour
+{
+	public void CatPressed()
+	{
+		WoloAudio.WEvent("cat_tap");
+	}
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// An offer sold for real money once a reset.
+/// </summary>
+public class StoreProduct_Daily : StoreProduct
+{
+	public string sku;
+	public Text price;
+	public GameObject button;
+	public GameObject check;
+
+	public override void Buy()
+	{
+		base.Buy();
+
+		if(purchasesThisReset.content <= 0)
+			Purchases.instance.Buy(sku);
+	}
+
+	public override void Refresh()
+	{
+		price.text = Purchases.instance.GetPrice(sku);
+
+		bool a = purchasesThisReset.content <= 0;
+		if(button.activeSelf != a)
+			button.SetActive(a);
+
+		if(check.activeSelf != !a)
+			check.SetActive(!a);
+	}
+}

@@ -1,0 +1,9 @@
+// Stand-in for the app store's product.
+namespace UnityEngine.Purchasing
+{
+  public class Product
+  {
+    public string id;
+    public ProductMetadata metadata;
+  }
+}

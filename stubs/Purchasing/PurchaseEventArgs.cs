@@ -1,0 +1,8 @@
+// Stand-in for the app store's purchase answer.
+namespace UnityEngine.Purchasing
+{
+  public class PurchaseEventArgs
+  {
+    public Product purchasedProduct;
+  }
+}

@@ -1,0 +1,20 @@
+// Stand-in for the phone's local notifications: keeps what is scheduled.
+using System.Collections.Generic;
+
+public static class LocalNotifications
+{
+  /// <summary>
+  /// Each scheduled notification as "id|text|unix seconds".
+  /// </summary>
+  public static readonly List<string> scheduled = new List<string>( );
+
+  public static void Schedule( int _id, string _text, long _time )
+  {
+    scheduled.Add( _id + "|" + _text + "|" + _time );
+  }
+
+  public static void CancelAll( )
+  {
+    scheduled.Clear( );
+  }
+}

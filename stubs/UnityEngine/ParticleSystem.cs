@@ -1,0 +1,6 @@
+// Stand-in for the engine's ParticleSystem.
+namespace UnityEngine;
+
+public class ParticleSystem : Component
+{
+}

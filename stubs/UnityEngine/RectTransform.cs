@@ -1,0 +1,6 @@
+// Stand-in for the engine's RectTransform.
+namespace UnityEngine;
+
+public class RectTransform : Transform
+{
+}

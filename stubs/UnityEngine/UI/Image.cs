@@ -1,0 +1,6 @@
+// Stand-in for the engine's UI Image.
+namespace UnityEngine.UI;
+
+public class Image : MonoBehaviour
+{
+}
