@@ -34,6 +34,7 @@ public static class Program
       {
         Console.WriteLine( "error: " + ( e.InnerException ?? e ).Message );
       }
+      if ( Application.quitRequested ) break;
     }
     PlayerPrefs.Save( );
   }

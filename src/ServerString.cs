@@ -1,16 +1,4 @@
-public class ServerString
+public class ServerString : ServerVar<string>
 {
-  string key;
-  string def;
-
-  public ServerString( string _key, string _default, ServerConfigs.ProviderType _provider )
-  {
-    key = _key;
-    def = _default;
-  }
-
-  public string content
-  {
-    get { return ServerConfigs.Remote( key ) ?? def; }
-  }
+  public ServerString( string _key, string _default, ServerConfigs.ProviderType _provider ) : base( _key, _default ) { }
 }
