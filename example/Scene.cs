@@ -13,9 +13,9 @@ public static class Scene
   public static void Build( )
   {
     AppStore.Add( "sailorcats.pack1", "$4.99", "USD" );
-    AppStore.Add( "sailorcats.shells1", "$1.99", "USD" );
-    AppStore.Add( "sailorcats.baits1", "$0.99", "USD" );
-    AppStore.Add( "sailorcats.resources1", "$0.99", "USD" );
+    AppStore.Add( "shells1", "$1.99", "USD" );
+    AppStore.Add( "baits1", "$0.99", "USD" );
+    AppStore.Add( "resources1", "$0.99", "USD" );
 
     GameObject camera = Make( "Main Camera" );
     camera.tag = "MainCamera";
@@ -192,17 +192,17 @@ public static class Scene
     Buttons( pack.gameObject, out pack.button, out pack.check );
 
     Shell_StoreProduct shells = Product<Shell_StoreProduct>( "Shells", market );
-    shells.sku = "sailorcats.shells1";
+    shells.sku = "shells1";
     shells.normalQtyText = Label( "Price", shells.gameObject );
 
     StoreProduct_DailyBaits baits = Product<StoreProduct_DailyBaits>( "DailyBaits", market );
-    baits.sku = "sailorcats.baits1";
+    baits.sku = "baits1";
     baits.price = Label( "Price", baits.gameObject );
     baits.description = Label( "Description", baits.gameObject );
     Buttons( baits.gameObject, out baits.button, out baits.check );
 
     StoreProduct_DailyResources resources = Product<StoreProduct_DailyResources>( "DailyResources", market );
-    resources.sku = "sailorcats.resources1";
+    resources.sku = "resources1";
     resources.price = Label( "Price", resources.gameObject );
     resources.resource1 = Label( "Coins", resources.gameObject );
     resources.resource2 = Label( "Wood", resources.gameObject );

@@ -53,7 +53,7 @@ public class AnalyticsTests
     StaticAnalytics.UnlockedZone( RelicMeta.Zone.One );
     StaticAnalytics.BoatUpgrade( RelicMeta.Zone.Zero, 1, 50 );
     StaticAnalytics.TradeCoinToWood( 10, 5 );
-    StaticAnalytics.PurchasedPack( "sailorcats.pack1" );
+    StaticAnalytics.PurchasedPack( "pack1" );
 
     string[] sent = { "ad_seen(DailySpin, 5)", "total_swipes_1()", "open_bottle(1, 2)", "open_bottle_1()", "unlocked_zone(One)", "boat_upgrade(Zero, 1, 50)", "first_boat_upgrade()", "trade_coin_to_wood(10, 5)" };
     foreach ( string line in sent )
@@ -63,7 +63,7 @@ public class AnalyticsTests
     }
     Assert.Contains( "got_store_product(FreeGift)", AnalyticsService.gameAnalytics.events );
     Assert.Contains( "total_notif_taps_1()", AnalyticsService.gameAnalytics.events );
-    Assert.Contains( "purchased_pack(sailorcats.pack1)", AnalyticsService.gameAnalytics.events );
+    Assert.Contains( "purchased_pack(pack1)", AnalyticsService.gameAnalytics.events );
   }
 
   [Fact]
