@@ -35,6 +35,12 @@ public class GameControl : MonoBehaviour
 			GoOn();
 	}
 
+	// The cloud save syncs on its own once its period has passed.
+	void Update()
+	{
+		Hedron.Octahedron.Check(false);
+	}
+
 	void GoOn()
 	{
 		StaticAnalytics.Initialize();

@@ -65,6 +65,13 @@ public class SaveTests
     Octahedron.Check( true );
     Assert.Equal( 50, GeneralStats.coins.content );
     Assert.Contains( "stats_wood=8\n", CloudSave.Load( ) );
+
+    // The running game syncs on its own once the period has passed.
+    CloudSave.Delete( );
+    Octahedron.lastTime = 0f;
+    Game.Restart( );
+    for ( int i = 0; i < 900; i++ ) Host.Frame( 1f );
+    Assert.Contains( "stats_coins=50\n", CloudSave.Load( ) );
   }
 
   [Fact]
