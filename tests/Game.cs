@@ -26,6 +26,7 @@ public static class Game
     Application.quitRequested = false;
     Screen.width = 1080;
     Screen.height = 1920;
+    Screen.dpi = 320f;
     // Analytics start once a process; each test is a new run of the game.
     typeof( StaticAnalytics ).GetField( "initialized", BindingFlags.Static | BindingFlags.NonPublic ).SetValue( null, false );
   }

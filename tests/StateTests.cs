@@ -1,6 +1,7 @@
 using System.Linq;
 using Hedron;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 public class StateTests
@@ -57,6 +58,18 @@ public class StateTests
     Game.Frame( );
     Assert.Equal( .25f, anchor.transform.position.y, 3 );
     Assert.Equal( 2f, anchor.transform.localScale.x, 3 );
+  }
+
+  [Fact]
+  public void DragThresholdScalesWithTheDpiButNeverBelowTheEngines( )
+  {
+    Game.Clear( );
+    Game.Restart( );
+    Assert.Equal( 20, Game.Get<EventSystem>( "EventSystem" ).pixelDragThreshold );
+
+    Screen.dpi = 0f;
+    Game.Restart( );
+    Assert.Equal( 10, Game.Get<EventSystem>( "EventSystem" ).pixelDragThreshold );
   }
 
   [Fact]

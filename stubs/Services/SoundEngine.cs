@@ -1,5 +1,6 @@
 // Stand-in for the sound engine: keeps the events posted to it.
 using System.Collections.Generic;
+using UnityEngine;
 
 public static class SoundEngine
 {
@@ -8,5 +9,6 @@ public static class SoundEngine
   public static void Post( string _event )
   {
     posted.Add( _event );
+    Debug.Log( "sound: " + _event );
   }
 }

@@ -6,7 +6,11 @@ public static class Application
   public static string lastURL;
   public static bool quitRequested;
 
-  public static void OpenURL( string url ) => lastURL = url;
+  public static void OpenURL( string url )
+  {
+    lastURL = url;
+    Debug.Log( "open URL: " + url );
+  }
 
   public static void Quit() => quitRequested = true;
 }
