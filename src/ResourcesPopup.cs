@@ -139,6 +139,7 @@ public class ResourcesPopup : Popup
   {
     this.woodQty = woodsQty;
     this.coinQty = coinsQty;
+    activePubli = popUpWithPubli = false;
 
     switch ( poppedBy )
     {
@@ -146,8 +147,10 @@ public class ResourcesPopup : Popup
       case RewardLocation.Video:
       {
         makeAnimationText = true;
-        // The count starts from the amount already shown. After a video, prev is the original 100
-        // coins and the bonus is 200 at x3, so the count runs from 100 to 300.
+        // A fish reward counts from 0. After a video the count starts from the amount already
+        // shown: prev is the original 100 coins and the bonus is 200 at x3, so the count runs from
+        // 100 to 300.
+        if ( poppedBy == RewardLocation.Fish ) prevCoinQty = prevWoodQty = 0f;
         CalculateAnimationValues( (int)prevCoinQty + coinsQty, (int)prevWoodQty + woodsQty );
         if ( getMoreButton.activeSelf ) getMoreButton.SetActive( false );
         if ( !niceButton.activeSelf ) niceButton.SetActive( true );
@@ -183,6 +186,7 @@ public class ResourcesPopup : Popup
   {
     woodQty = woodEnd;
     coinQty = coinEnd;
+    time = 0f;
 
     // The step uses this frame's deltaTime. With 200 to add, dt 0.02 and 0.75 s, that is about
     // 5.33 per frame. A different frame rate changes the real duration.

@@ -43,12 +43,13 @@ public class StoreProduct_Skin : StoreProduct
 		base.Buy();
 
 
-		SkinMeta skin = GeneralStats.idSkins[dailySkinID.content];
+		SkinMeta skin = dailySkinID.content < 0 ? null : GeneralStats.idSkins[dailySkinID.content];
 
-		// A purchase needs enough premium currency, no earlier purchase this reset, and a skin
-		// state whose absolute value is below 4.
+		// A purchase needs a daily skin, enough premium currency, no earlier purchase this reset,
+		// and a skin state whose absolute value is below 4.
 		if
 		(
+			skin != null &&
 			GeneralStats.hardCoins.content >= r_price.content &&
 			purchasesThisReset.content <= 0 &&
 			Mathf.Abs(skin.state.content) < 4
@@ -88,18 +89,19 @@ public class StoreProduct_Skin : StoreProduct
 
 		spendText.text = r_price.content.ToString();
 		
-		SkinMeta dailySkin = GeneralStats.idSkins[dailySkinID.content];
+		// With no daily skin (ID -1) there is nothing to sell or show.
+		SkinMeta dailySkin = dailySkinID.content < 0 ? null : GeneralStats.idSkins[dailySkinID.content];
 
-		bool condition = purchasesThisReset.content <= 0 && Mathf.Abs(dailySkin.state.content) < 4;
+		bool condition = dailySkin != null && purchasesThisReset.content <= 0 && Mathf.Abs(dailySkin.state.content) < 4;
 		if(button.activeSelf != condition)
 			button.SetActive(condition);
 
 		if(check.activeSelf != !condition)
 			check.SetActive(!condition);
 
-		// A skin is taken from the pool only when the daily ID has changed, and the previous one
-		// is returned first.
-		if(this.dailySkin == null || this.dailySkin.meta.id != dailySkinID.content)
+		// A skin is taken from the pool only when there is a daily skin and its ID has changed, and
+		// the previous one is returned first.
+		if(dailySkin != null && (this.dailySkin == null || this.dailySkin.meta.id != dailySkinID.content))
 		{
 			if(this.dailySkin != null)
 			{

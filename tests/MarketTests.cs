@@ -60,6 +60,15 @@ public class MarketTests
     Assert.True( Game.Find( "SkinPopup/New" ).activeSelf );
     Assert.Same( skin, Game.Get<Skin>( "SkinPopup/Cat/Maniqui/Skin" ).meta );
     Assert.Equal( 1, skin.state.content );
+
+    // With every skin at four copies the reset finds none: the product shows its check and sells nothing.
+    foreach ( SkinMeta each in GeneralStats.idSkins ) each.state.SetValue( 4 );
+    Market.instance.Reset( );
+    Market.instance.Refresh( );
+    Game.Tap( "DailySkin", "Buy" );
+    Assert.True( Game.Find( "DailySkin/Check" ).activeSelf );
+    Assert.False( Game.Find( "DailySkin/Button" ).activeSelf );
+    Assert.Equal( 5, GeneralStats.hardCoins.content );
   }
 
   [Fact]

@@ -42,6 +42,11 @@ public class PopupTests
     Assert.True( popup.niceButton.activeSelf );
     Game.Tap( "ResourcesPopup", "Back" );
     Assert.False( popup.gameObject.activeSelf );
+
+    // A fish reward afterwards counts up to itself, not on from the video's amount.
+    PopupPool.Instance.ReusePopup<ResourcesPopup>( ).PrepareFor( 30, 0, ResourcesPopup.RewardLocation.Fish );
+    Game.Frame( 30 );
+    Assert.Equal( "30", Game.Text( "ResourcesPopup/Coins" ) );
   }
 
   [Theory]

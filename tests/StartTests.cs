@@ -8,6 +8,7 @@ public class StartTests
   public void TheGameStartsBehindTheConsentAndShowsTheSeasonOnceAMonth( )
   {
     Game.Start( );
+    Assert.Same( UnityEngine.Camera.main, FillCamera.cam );
     Assert.True( Game.Find( "Consent" ).activeSelf );
     Game.Frame( 5 );
     Assert.False( Game.Find( "SeasonPopup" ).activeSelf );
