@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class PopupInstance
 {
@@ -8,7 +7,6 @@ public class PopupInstance
  	bool hasPopupComponent;
 	public Popup popup;
 	private bool active;
-	static Dictionary<string, int> mk;
 	public PopupInstance(GameObject popupGameObject)
 	{
 		popupGO = popupGameObject;

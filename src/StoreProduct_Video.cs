@@ -29,8 +29,6 @@ public class StoreProduct_Video : StoreProduct
 			}, null, null);
 	}
 
-	static System.Action adr;
-
 	void GivePrize()
 	{
 		GeneralStats.AddHard(r_qty.content);
