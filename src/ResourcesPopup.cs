@@ -190,8 +190,8 @@ public class ResourcesPopup : Popup
 
     // The step uses this frame's deltaTime. With 200 to add, dt 0.02 and 0.75 s, that is about
     // 5.33 per frame. A different frame rate changes the real duration.
-    woodToAdd = ( (float)(woodEnd - prevWoodQty) * Time.deltaTime / updateResourceTextTime );
-    coinToAdd = ( (float)(coinEnd - prevCoinQty) * Time.deltaTime / updateResourceTextTime );
+    woodToAdd = ( (woodEnd - prevWoodQty) * Time.deltaTime / updateResourceTextTime );
+    coinToAdd = ( (coinEnd - prevCoinQty) * Time.deltaTime / updateResourceTextTime );
   }
 
   private void ActivePubliButtons( bool state )
