@@ -61,7 +61,7 @@ public class DebugMenu_SailorCats : Hedron.DebugSection
         }
 
         // The label shows relics in the current zone out of 24.
-        if ( Button( ref x, ref y, w, h, "ADD RELIC " + RelicSystem.TotalRelicsZone( GeneralStats.currentZone.content ) + "/" + 24 ) )
+        if ( Button( ref x, ref y, w, h, "ADD RELIC " + RelicSystem.TotalRelicsZone( GeneralStats.currentZone.content ) + "/" + RelicSystem.relicsPerZone ) )
         {
           var rel = RelicSystem.GetRelicFromZone( GeneralStats.currentZone.content );
 

@@ -34,8 +34,8 @@ namespace Hedron
     float width = Screen.width * .3334f;
     float heigth = Screen.height * .1f;
 
-    // Seconds until a sync, assuming 900 s since lastTime. The value is negative once overdue.
-    float secs = 900f - ( Octahedron.realtimeSinceStartup - Octahedron.lastTime );
+    // Seconds until the timed sync, syncPeriod after lastTime. The value is negative once overdue.
+    float secs = Octahedron.syncPeriod - ( Octahedron.realtimeSinceStartup - Octahedron.lastTime );
     if (Button(ref x, ref y, 2 * width, heigth, 
       "Next sync: " + Tools.SecondsToText(Mathf.CeilToInt(secs),true,true)
       + "\nAllowed: " + Octahedron.allowed.ToString()

@@ -11,7 +11,7 @@ namespace Hedron
   /// </summary>
   public static class Octahedron
   {
-    const float syncPeriod = 900f;
+    public const float syncPeriod = 900f;
 
     public static float lastTime;
     /// <summary>
