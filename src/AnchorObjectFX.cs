@@ -26,10 +26,10 @@ public class AnchorObjectFX : MonoBehaviour
 			if (!this.inited)
 			{
 				this.initScale = base.transform.localScale;
-				this.initY = base.transform.position;
+				this.initPosition = base.transform.position;
 				this.inited = true;
 			}
-			base.transform.position = this.initY + Vector3.up * Mathf.Lerp(0f, this.maxMove, CameraController.afterLimitProportion);
+			base.transform.position = this.initPosition + Vector3.up * Mathf.Lerp(0f, this.maxMove, CameraController.afterLimitProportion);
 			base.transform.localScale = this.initScale * Mathf.Lerp(1f, this.maxScale, CameraController.afterLimitProportion);
 			// Disabling stops Update, so the offset and scale are applied once per enable.
 			base.enabled = false;
@@ -38,7 +38,7 @@ public class AnchorObjectFX : MonoBehaviour
 
 	private bool inited;
 
-	private Vector3 initY;
+	private Vector3 initPosition;
 
 	public float maxMove = 0.25f;
 
