@@ -23,11 +23,11 @@ public class StoreProduct_Daily : StoreProduct
 	{
 		price.text = Purchases.instance.GetPrice(sku);
 
-		bool a = purchasesThisReset.content <= 0;
-		if(button.activeSelf != a)
-			button.SetActive(a);
+		bool showButton = purchasesThisReset.content <= 0;
+		if(button.activeSelf != showButton)
+			button.SetActive(showButton);
 
-		if(check.activeSelf != !a)
-			check.SetActive(!a);
+		if(check.activeSelf != !showButton)
+			check.SetActive(!showButton);
 	}
 }

@@ -89,12 +89,12 @@ public class StoreProduct_Free : StoreProduct
 
 		// The button shows while the gift is unclaimed, and the check shows once it has been
 		// claimed.
-		bool a = purchasesThisReset.content <= 0;
-		if(button.activeSelf != a)
-			button.SetActive(a);
+		bool showButton = purchasesThisReset.content <= 0;
+		if(button.activeSelf != showButton)
+			button.SetActive(showButton);
 
-		if(check.activeSelf != !a)
-			check.SetActive(!a);
+		if(check.activeSelf != !showButton)
+			check.SetActive(!showButton);
 
 		receiveText.text = given.ToString();
 	}

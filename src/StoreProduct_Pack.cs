@@ -61,12 +61,12 @@ public class StoreProduct_Pack : StoreProduct
 		// s ago, 200 s are left.
 		long missing = (60L * 60L * 12L) - (Hedron.Tools.NowSeconds() - lastShowed);
 
-		bool n = missing >= 0;
+		bool newInTime = missing >= 0;
 		bool refresh = false;
 		
-		if(inTime != n)
+		if(inTime != newInTime)
 		{
-			inTime = n;
+			inTime = newInTime;
 			refresh = true;
 			// When the window closes, the whole market is refreshed, not just this product.
 			if(!inTime)
@@ -132,12 +132,12 @@ public class StoreProduct_Pack : StoreProduct
 		
 		price.text = Purchases.instance.GetPrice(sku);
 
-		bool a = !purchased.content;
-		if(button.activeSelf != a)
-			button.SetActive(a);
+		bool showButton = !purchased.content;
+		if(button.activeSelf != showButton)
+			button.SetActive(showButton);
 
-		if(check.activeSelf != !a)
-			check.SetActive(!a);
+		if(check.activeSelf != !showButton)
+			check.SetActive(!showButton);
 
 		// The timer is shown only while the window is open and the pack has not been bought.
 		if(time.gameObject.activeSelf != (inTime && !purchased.content))

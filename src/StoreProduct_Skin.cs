@@ -92,12 +92,12 @@ public class StoreProduct_Skin : StoreProduct
 		// With no daily skin (ID -1) there is nothing to sell or show.
 		SkinMeta dailySkin = dailySkinID.content < 0 ? null : GeneralStats.idSkins[dailySkinID.content];
 
-		bool condition = dailySkin != null && purchasesThisReset.content <= 0 && Mathf.Abs(dailySkin.state.content) < 4;
-		if(button.activeSelf != condition)
-			button.SetActive(condition);
+		bool showButton = dailySkin != null && purchasesThisReset.content <= 0 && Mathf.Abs(dailySkin.state.content) < 4;
+		if(button.activeSelf != showButton)
+			button.SetActive(showButton);
 
-		if(check.activeSelf != !condition)
-			check.SetActive(!condition);
+		if(check.activeSelf != !showButton)
+			check.SetActive(!showButton);
 
 		// A skin is taken from the pool only when there is a daily skin and its ID has changed, and
 		// the previous one is returned first.

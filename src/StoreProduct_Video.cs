@@ -43,22 +43,22 @@ public class StoreProduct_Video : StoreProduct
 		Confirm();
 		Refresh();
 
-		StaticAnalytics.VideoLocation vl = StaticAnalytics.VideoLocation.Daily1;
+		StaticAnalytics.VideoLocation videoLocation = StaticAnalytics.VideoLocation.Daily1;
 		// The location is chosen from the count after Confirm; any count other than 1, 2 or 3
 		// falls back to Daily1.
 		switch(purchasesThisReset.content)
 		{
 			case 1:
-			vl = StaticAnalytics.VideoLocation.Daily1;
+			videoLocation = StaticAnalytics.VideoLocation.Daily1;
 			break;
 			case 2:
-			vl = StaticAnalytics.VideoLocation.Daily2;
+			videoLocation = StaticAnalytics.VideoLocation.Daily2;
 			break;
 			case 3:
-			vl = StaticAnalytics.VideoLocation.Daily3;
+			videoLocation = StaticAnalytics.VideoLocation.Daily3;
 			break;
 		}
-		StaticAnalytics.SeenVideo(vl, 0);
+		StaticAnalytics.SeenVideo(videoLocation, 0);
 	}
 
 	public override void SendAnalytics()
@@ -81,12 +81,12 @@ public class StoreProduct_Video : StoreProduct
 		// is reached.
 		videosText.text = purchasesThisReset.content < r_max.content ? Localization.GetText("market", 21, purchasesThisReset.content < 2).Replace("{0}", (r_max.content-purchasesThisReset.content).ToString()) : string.Empty;
 		
-		bool a = purchasesThisReset.content < r_max.content;
-		if(button.activeSelf != a)
-			button.SetActive(a);
+		bool showButton = purchasesThisReset.content < r_max.content;
+		if(button.activeSelf != showButton)
+			button.SetActive(showButton);
 
-		if(check.activeSelf != !a)
-			check.SetActive(!a);
+		if(check.activeSelf != !showButton)
+			check.SetActive(!showButton);
 
 		receiveText.text = r_qty.content.ToString();
 	}
