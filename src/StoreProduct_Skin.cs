@@ -78,8 +78,6 @@ public class StoreProduct_Skin : StoreProduct
 	{
 		if(GeneralStats.hardCoins.content < r_price.content)
 			spendText.text = "<color=#FF0004>" + spendText.text + "</color>";
-		else
-			spendText.text = spendText.text;
 	}
 
 	public override void Refresh()
